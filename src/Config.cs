@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Management;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
-using WindowsFirewallHelper;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace SmartControllerA
 {

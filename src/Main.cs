@@ -6,7 +6,6 @@ using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using WindowsDesktop;
-using WindowsFirewallHelper;
 using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System.Security.Principal;
 
