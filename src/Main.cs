@@ -325,7 +325,7 @@ namespace SmartControllerA
                         break;
 
                     case (3):
-                         
+                        lblAd.Text = xCard.paramList.ContainsKey("kAdSoyad") ? xCard.paramList["kAdSoyad"] : "";
                         promptForm.writeLog(lblChip.Text, lblAd.Text, "Kullanıcı", "0", "Harici kart ile giriş denemesi...", DateTime.Now.ToString("dd/M/yyyy hh:mm"));
                         ekranAcik = true;
                         folderOpen = false;

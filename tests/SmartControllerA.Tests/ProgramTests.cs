@@ -68,8 +68,8 @@ namespace SmartControllerA.Tests
 
         [Theory]
         [InlineData("", true, null)]
-        [InlineData("kAdSoyad=Ali Veli;kAktivasyon=4321;kBilgisayar=111", true, "Yetkisiz kart ile giriş denemesi...")]
-        [InlineData("kAdSoyad=Ali Veli;kAktivasyon=9999;kBilgisayar={uid}", true, "Harici kart ile giriş denemesi...")]
+        [InlineData("kAdSoyad=Ali Veli;kAktivasyon=4321;kBilgisayar=111", true, "Ali Veli\tKullanıcı\t0\tYetkisiz kart ile giriş denemesi...")]
+        [InlineData("kAdSoyad=Can Demir;kAktivasyon=9999;kBilgisayar={uid}", true, "Can Demir\tKullanıcı\t0\tHarici kart ile giriş denemesi...")]
         [InlineData("kAdSoyad=Ali Veli;kAktivasyon=4321;kBilgisayar=111,{uid};kProxy=localhost:3128", false, null)]
         [InlineData("kAdSoyad=Ali Veli;kAktivasyon=4321;kBilgisayar={uid};kSaat1=00:00;kSaat2=00:01", true, null)]
         [InlineData("kAdSoyad=Ali Veli;kAktivasyon=4321;kBilgisayar={uid};kYonetici=1", false, null)]
@@ -80,7 +80,7 @@ namespace SmartControllerA.Tests
             try
             {
                 Assert.Equal(kilitli, o.UI(() => o.main.Visible));
-                Assert.Equal(log != null, File.Exists(logDosyasi) && File.ReadAllText(logDosyasi).Contains("DEADBEEF\tAli Veli\tKullanıcı\t0\t" + log));
+                Assert.Equal(log != null, File.Exists(logDosyasi) && File.ReadAllText(logDosyasi).Contains("DEADBEEF\t" + log));
                 bool proxy = alanlar.Contains("kProxy");
                 Assert.Equal(proxy ? 1 : 0, Ortam.Deger(Registry.CurrentUser, Ortam.Internet, "ProxyEnable"));
                 if (proxy)
