@@ -10,7 +10,6 @@ namespace SmartControllerA
     /// </summary>
     public class Yoklama : System.Windows.Forms.Form
     {
-        private Prompt promptForm;
         private Label lblAdSoyad;
         private Label lblKart;
         private Label lblGiris;
@@ -19,7 +18,6 @@ namespace SmartControllerA
         public Yoklama(PrivateFontCollection fonts, Prompt p)
         {
             InitializeComponent();
-            promptForm = p;
             this.Font = new Font(fonts.Families[0], 10);
         }
 
