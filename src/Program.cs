@@ -29,7 +29,7 @@ namespace SmartControllerA
         static int connectionStatus = 0;
         public static bool logOutDone = false;
         public static bool shutDownDone = false;
-        public static string lastCardDisconnectTime, lastCardConnectTime;
+        public static string lastCardDisconnectTime = "0", lastCardConnectTime;
 
         public static System.Windows.Forms.Timer timer;
 
@@ -174,8 +174,8 @@ namespace SmartControllerA
         {
             try
             {
-                // "0" is set on card insert and means no removal countdown is running. Any other
-                // value must be the time written by Co_Disconnected.
+                // "0" is the start value, set again on card insert, and means no removal countdown
+                // is running. Any other value must be the time written by Co_Disconnected.
                 if (lastCardDisconnectTime != "0")
                 {
                     if (config.SystemSettings["blg_kapat"] == "1" && !shutDownDone)

@@ -197,6 +197,21 @@ namespace SmartControllerA.Tests
         }
 
         [Fact]
+        public void BaslangictaKartCikarilmadanSayacIslemez()
+        {
+            o.prompt.writeSystemSettings("1", "1", "0", "0", "0", "00:00", "00:00", "");
+            o.UI(() => o.config.readData());
+            // A start: the statics as a new process has them, then Program's type initializer.
+            Program.lastCardDisconnectTime = null;
+            typeof(Program).TypeInitializer.Invoke(null, null);
+
+            o.UI(() => Ortam.Cagir("Timer_Tick", null, EventArgs.Empty, o.co, o.main, o.config));
+
+            Assert.False(Program.logOutDone);
+            Assert.False(Program.shutDownDone);
+        }
+
+        [Fact]
         public void YoklamaPaneliSonKartinBilgileriniGosterir()
         {
             o.Tak(Ortam.Imaj(o.Kart("")));
