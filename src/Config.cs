@@ -108,7 +108,7 @@ namespace SmartControllerA
 			if (e.KeyChar==8)  // Backspace karakterine izin ver
 				e.Handled=false;
 			else
-				if (System.Text.RegularExpressions.Regex.IsMatch(e.KeyChar.ToString(),"[^0-9^+^\\.^\\-^\\+]"))
+				if (System.Text.RegularExpressions.Regex.IsMatch(e.KeyChar.ToString(),"[^0-9]"))
 				e.Handled = true;		
 		}
 		#endregion
@@ -164,6 +164,8 @@ namespace SmartControllerA
                     shMM.Text = today[1].PadLeft(2, '0');
                 }
                 else chkShutdown.Checked = shHH.Enabled = shMM.Enabled = false;
+
+                chkSound.Checked = SystemSettings["tus_takimi"] == "1";
                 #endregion
                 
             }

@@ -116,6 +116,7 @@ namespace SmartControllerA
 
                 //now draw the image  
                 gfx.DrawImage(image, new Rectangle(0, 0, bmp.Width, bmp.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+                attributes.Dispose();
             }
             return bmp;
         }
@@ -238,7 +239,8 @@ namespace SmartControllerA
 
                         int minNow = Convert.ToInt32(DateTime.Now.ToString("HHmm"));
 
-                        if (minNow > startMin && minNow < endMin)
+                        // A start later than the end is a shift that runs past midnight.
+                        if (startMin <= endMin ? (minNow > startMin && minNow < endMin) : (minNow > startMin || minNow < endMin))
                             response = true;
                         else
                             response = false;
@@ -282,7 +284,7 @@ namespace SmartControllerA
                             {
                                 lblChip.Text = xCard.cardId;
                                 lblAd.Text = xCard.paramList.ContainsKey("kAdSoyad") ? xCard.paramList["kAdSoyad"] : "";
-                                promptForm.writeLog(lblChip.Text, lblAd.Text, "Kullanıcı", "0", "Yetkisiz kart ile giriş denemesi...", DateTime.Now.ToString("dd/M/yyyy hh:mm"));                                
+                                promptForm.writeLog(lblChip.Text, lblAd.Text, "Kullanıcı", "0", "Yetkisiz kart ile giriş denemesi...", DateTime.Now.ToString("dd/M/yyyy HH:mm"));                                
                             }
                         }
 
@@ -326,7 +328,7 @@ namespace SmartControllerA
 
                     case (3):
                         lblAd.Text = xCard.paramList.ContainsKey("kAdSoyad") ? xCard.paramList["kAdSoyad"] : "";
-                        promptForm.writeLog(lblChip.Text, lblAd.Text, "Kullanıcı", "0", "Harici kart ile giriş denemesi...", DateTime.Now.ToString("dd/M/yyyy hh:mm"));
+                        promptForm.writeLog(lblChip.Text, lblAd.Text, "Kullanıcı", "0", "Harici kart ile giriş denemesi...", DateTime.Now.ToString("dd/M/yyyy HH:mm"));
                         ekranAcik = true;
                         folderOpen = false;
 

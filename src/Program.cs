@@ -264,12 +264,12 @@ namespace SmartControllerA
             byte[] fontArray = Properties.Resources.SmartControllerA_CenturyGothic ;
             IntPtr ptrData = Marshal.AllocCoTaskMem(fontArray.Length);
             // Both the GDI+ collection and GDI register fonts from this one buffer. cFonts
-            // receives the number of fonts GDI added.
+            // receives the number of fonts GDI added. The buffer is not freed: the collection
+            // reads the font from it for as long as the program runs.
             Marshal.Copy(fontArray, 0, ptrData, fontArray.Length);
             uint cFonts = 0;
             fonts.AddMemoryFont(ptrData, Properties.Resources.SmartControllerA_CenturyGothic.Length);
             AddFontMemResourceEx(ptrData, (uint)Properties.Resources.SmartControllerA_CenturyGothic.Length, IntPtr.Zero, ref cFonts);
-            Marshal.FreeCoTaskMem(ptrData);
         }
         static void Menu_Click(object sender, MouseEventArgs e, Yoklama y, CardOperator c)
         {

@@ -59,10 +59,11 @@ namespace SmartControllerA
             try
             {
                 // Waits up to the timeout. False means another instance holds it, so the
-                // constructor throws TimeoutException.
+                // constructor disposes its handle and throws TimeoutException.
                 _hasHandle = _mutex.WaitOne(waitmillisecondsTimeout, false);
                 if (_hasHandle == false)
                 {
+                    _mutex.Dispose();
                     throw new TimeoutException();
                 } 
             }

@@ -24,12 +24,12 @@ namespace SmartControllerA.Tests
         [Fact]
         public void YoneticiAyarlariSaklarKapatKaydedilmeyeniAtar()
         {
-            o.prompt.writeSystemSettings("0", "0", "0", "0", "0", "00:00", "00:00", "");
+            o.prompt.writeSystemSettings("0", "0", "1", "0", "0", "00:00", "00:00", "");
             o.Tak(Ortam.Imaj(o.Kart("kYonetici=1")));
             try
             {
                 o.UI(() => Ortam.Cagir("MenuItem3_Click", null, EventArgs.Empty, o.prompt, o.co, o.config));
-                Assert.True(o.UI(() => o.config.Visible && !K<TextBox>("otHH").Enabled));
+                Assert.True(o.UI(() => o.config.Visible && !K<TextBox>("otHH").Enabled && K<CheckBox>("chkSound").Checked));
 
                 bool[] tuslar = o.UI(() =>
                 {
@@ -54,14 +54,17 @@ namespace SmartControllerA.Tests
                 Assert.False(o.UI(() => o.config.Visible));
                 Assert.Equal("05:07", o.prompt.readSystemSettings()["otr_sure"]);
                 Assert.Equal("1", o.prompt.readSystemSettings()["otr_kapat"]);
+                Assert.Equal("1", o.prompt.readSystemSettings()["tus_takimi"]);
 
                 o.UI(() =>
                 {
                     o.config.ShowSettings(o.prompt);
                     K<TextBox>("otHH").Text = "9";
+                    K<CheckBox>("chkSound").Checked = false;
                     K<Button>("btnSettingsCancel").PerformClick();
                 });
                 Assert.Equal("05", o.UI(() => K<TextBox>("otHH").Text));
+                Assert.True(o.UI(() => K<CheckBox>("chkSound").Checked));
                 Assert.Equal("05:07", o.prompt.readSystemSettings()["otr_sure"]);
             }
             finally
