@@ -71,14 +71,14 @@ namespace SmartControllerA
             promptForm.setType("dialog");
             promptForm.setBtnText("", "", "Tamam");
 
-			string senc, shut, senzy, senzyt,senzyk, otr_sure, shut_sure;
+			string otr_kapat, blg_kapat, tus_takimi, senzyt,senzyk, otr_sure, shut_sure;
 		
 			#region Ayarları Al
             
             // Flags are stored as "1" or "0". The next two values are always written as "0".
-            if (chkOturum.Checked) senc = "1"; else senc = "0";
-            if (chkShutdown.Checked) shut = "1"; else shut = "0";
-            if (chkSound.Checked) senzy = "1"; else senzy = "0";
+            if (chkOturum.Checked) otr_kapat = "1"; else otr_kapat = "0";
+            if (chkShutdown.Checked) blg_kapat = "1"; else blg_kapat = "0";
+            if (chkSound.Checked) tus_takimi = "1"; else tus_takimi = "0";
             senzyt = "0";
             senzyk = "0";
             // Zero-padded "HH:MM": "5" and "7" give "05:07", and an empty box gives "00".
@@ -88,7 +88,7 @@ namespace SmartControllerA
 
             
             // If the write fails, nothing is shown and the window stays open with the edits.
-            if (promptForm.writeSystemSettings(senc, shut, senzy, senzyt, senzyk, otr_sure, shut_sure, ""))
+            if (promptForm.writeSystemSettings(otr_kapat, blg_kapat, tus_takimi, senzyt, senzyk, otr_sure, shut_sure, ""))
             {
                 promptForm.setMesaj("\nAyarlarınız başarıyla kaydedildi!..", true);
                 if (promptForm.ShowDialog() == DialogResult.OK)
@@ -140,7 +140,7 @@ namespace SmartControllerA
             SystemSettings = promptForm.readSystemSettings();
             try
             {
-                string[] today;
+                string[] sure;
 
                 #region Settings
                 // A missing key or a stored time without ':' throws. The empty catch then leaves
@@ -149,9 +149,9 @@ namespace SmartControllerA
                 {
                     chkOturum.Checked = otHH.Enabled = otMM.Enabled = true;
                     // A stored "5:7" fills the boxes with "05" and "07".
-                    today = SystemSettings["otr_sure"].Split(':');
-                    otHH.Text = today[0].PadLeft(2, '0');
-                    otMM.Text = today[1].PadLeft(2, '0');
+                    sure = SystemSettings["otr_sure"].Split(':');
+                    otHH.Text = sure[0].PadLeft(2, '0');
+                    otMM.Text = sure[1].PadLeft(2, '0');
                 }
                 else
                     chkOturum.Checked = otHH.Enabled = otMM.Enabled = false;
@@ -159,9 +159,9 @@ namespace SmartControllerA
                 if (SystemSettings["blg_kapat"] == "1")
                 {
                     chkShutdown.Checked = shHH.Enabled = shMM.Enabled = true;
-                    today = SystemSettings["shut_sure"].Split(':');
-                    shHH.Text = today[0].PadLeft(2, '0');
-                    shMM.Text = today[1].PadLeft(2, '0');
+                    sure = SystemSettings["shut_sure"].Split(':');
+                    shHH.Text = sure[0].PadLeft(2, '0');
+                    shMM.Text = sure[1].PadLeft(2, '0');
                 }
                 else chkShutdown.Checked = shHH.Enabled = shMM.Enabled = false;
 
