@@ -183,13 +183,12 @@ namespace SmartControllerA
                         // shut_sure is "hours:minutes". For example, removal at 14:10 with "1:30"
                         // shuts down on the first tick at or after 15:40. The stored time has
                         // minute precision, so the delay counts from the start of that minute.
-                        string[] sutSure = config.SystemSettings["shut_sure"].Split(':');
-                        double saat = Convert.ToDouble(sutSure[0]), dakika = Convert.ToDouble(sutSure[1]);
+                        string[] shutSure = config.SystemSettings["shut_sure"].Split(':');
+                        double saat = Convert.ToDouble(shutSure[0]), dakika = Convert.ToDouble(shutSure[1]);
                         DateTime plus = Convert.ToDateTime(lastCardDisconnectTime);
                         plus = plus.AddHours(saat).AddMinutes(dakika);
-                        int sonuc = DateTime.Compare(DateTime.Now, plus);
 
-                        if (sonuc >= 0)
+                        if (DateTime.Compare(DateTime.Now, plus) >= 0)
                         {
                             // The companion process is killed before the shutdown starts. The flag
                             // is set first so no later tick can start a second shutdown.
@@ -210,13 +209,12 @@ namespace SmartControllerA
                     // only on card insert, so each removal logs out at most once.
                     if (config.SystemSettings["otr_kapat"] == "1" && !logOutDone)
                     {
-                        string[] sutSure = config.SystemSettings["otr_sure"].Split(':');
-                        double saat = Convert.ToDouble(sutSure[0]), dakika = Convert.ToDouble(sutSure[1]);
+                        string[] otrSure = config.SystemSettings["otr_sure"].Split(':');
+                        double saat = Convert.ToDouble(otrSure[0]), dakika = Convert.ToDouble(otrSure[1]);
                         DateTime plus = Convert.ToDateTime(lastCardDisconnectTime);
                         plus = plus.AddHours(saat).AddMinutes(dakika);
-                        int sonuc = DateTime.Compare(DateTime.Now, plus);
 
-                        if (sonuc >= 0)
+                        if (DateTime.Compare(DateTime.Now, plus) >= 0)
                         {
                             // The lock form is hidden for the logout and then shown again.
                             mform.Hide();
@@ -268,8 +266,8 @@ namespace SmartControllerA
             // reads the font from it for as long as the program runs.
             Marshal.Copy(fontArray, 0, ptrData, fontArray.Length);
             uint cFonts = 0;
-            fonts.AddMemoryFont(ptrData, Properties.Resources.SmartControllerA_CenturyGothic.Length);
-            AddFontMemResourceEx(ptrData, (uint)Properties.Resources.SmartControllerA_CenturyGothic.Length, IntPtr.Zero, ref cFonts);
+            fonts.AddMemoryFont(ptrData, fontArray.Length);
+            AddFontMemResourceEx(ptrData, (uint)fontArray.Length, IntPtr.Zero, ref cFonts);
         }
         static void Menu_Click(object sender, MouseEventArgs e, Yoklama y, CardOperator c)
         {
