@@ -99,45 +99,45 @@ namespace SmartControllerA
             IContainer c = new System.ComponentModel.Container();
             NotifyIcon notifyIcon1 = new System.Windows.Forms.NotifyIcon(c);
             ContextMenu contextMenu1 = new System.Windows.Forms.ContextMenu();
-            MenuItem menuItem1 = new System.Windows.Forms.MenuItem();
-            MenuItem menuItem2 = new System.Windows.Forms.MenuItem();
-            MenuItem menuItem3 = new System.Windows.Forms.MenuItem();
-            MenuItem menuItem4 = new System.Windows.Forms.MenuItem();
-            MenuItem menuItem5 = new System.Windows.Forms.MenuItem();
-            MenuItem menuItem6 = new System.Windows.Forms.MenuItem();
+            MenuItem menuCikis = new System.Windows.Forms.MenuItem();
+            MenuItem menuHakkinda = new System.Windows.Forms.MenuItem();
+            MenuItem menuAyarlar = new System.Windows.Forms.MenuItem();
+            MenuItem menuYetkisizGirisler = new System.Windows.Forms.MenuItem();
+            MenuItem menuLisans = new System.Windows.Forms.MenuItem();
+            MenuItem menuYoklama = new System.Windows.Forms.MenuItem();
 
-            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuItem1 });
-            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuItem2 });
-            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuItem3 });
-            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuItem4 });
-            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuItem5 });
-            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuItem6 });
+            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuCikis });
+            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuHakkinda });
+            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuAyarlar });
+            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuYetkisizGirisler });
+            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuLisans });
+            contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuYoklama });
 
-            // Items are added as 1 to 6, and Index then reverses them. Attendance comes first and
-            // Exit last.
-            menuItem6.Index = 0;
-            menuItem6.Text = "Y&oklama Bilgileri";
-            menuItem6.Click += (sender, e) => MenuItem6_Click(sender, e, yoklamaForm, co);
+            // Items are added from Çıkış to Yoklama, and Index then reverses them. Attendance comes
+            // first and Exit last.
+            menuYoklama.Index = 0;
+            menuYoklama.Text = "Y&oklama Bilgileri";
+            menuYoklama.Click += (sender, e) => MenuYoklama_Click(sender, e, yoklamaForm, co);
 
-            menuItem5.Index = 1;
-            menuItem5.Text = "L&isans Bilgileri";
-            menuItem5.Click += (sender, e) => MenuItem5_Click(sender, e, promptForm, co);
+            menuLisans.Index = 1;
+            menuLisans.Text = "L&isans Bilgileri";
+            menuLisans.Click += (sender, e) => MenuLisans_Click(sender, e, promptForm, co);
 
-            menuItem4.Index = 2;
-            menuItem4.Text = "Y&etkisiz Girişler";
-            menuItem4.Click += (sender, e) => MenuItem4_Click(sender, e, promptForm, co, mainForm);
+            menuYetkisizGirisler.Index = 2;
+            menuYetkisizGirisler.Text = "Y&etkisiz Girişler";
+            menuYetkisizGirisler.Click += (sender, e) => MenuYetkisizGirisler_Click(sender, e, promptForm, co, mainForm);
 
-            menuItem3.Index = 3;
-            menuItem3.Text = "A&yarlar";
-            menuItem3.Click += (sender, e) => MenuItem3_Click(sender, e, promptForm, co, configForm);
+            menuAyarlar.Index = 3;
+            menuAyarlar.Text = "A&yarlar";
+            menuAyarlar.Click += (sender, e) => MenuAyarlar_Click(sender, e, promptForm, co, configForm);
 
-            menuItem2.Index = 4;
-            menuItem2.Text = "H&akkında";
-            menuItem2.Click += (sender, e) => MenuItem2_Click(sender, e, promptForm);
+            menuHakkinda.Index = 4;
+            menuHakkinda.Text = "H&akkında";
+            menuHakkinda.Click += (sender, e) => MenuHakkinda_Click(sender, e, promptForm);
 
-            menuItem1.Index = 5;
-            menuItem1.Text = "Ç&ıkış";
-            menuItem1.Click += (sender, e) => MenuItem1_Click(sender, e, notifyIcon1, co, promptForm);
+            menuCikis.Index = 5;
+            menuCikis.Text = "Ç&ıkış";
+            menuCikis.Click += (sender, e) => MenuCikis_Click(sender, e, notifyIcon1, co, promptForm);
 
             notifyIcon1.Icon = Properties.Resources.appicon;
             notifyIcon1.ContextMenu = contextMenu1;
@@ -145,7 +145,7 @@ namespace SmartControllerA
             notifyIcon1.Visible = true;
             // Only a left click opens the attendance panel directly. A right click still shows the
             // context menu.
-            notifyIcon1.MouseClick += (sender, e) => Menu_Click(sender, e, yoklamaForm, co);
+            notifyIcon1.MouseClick += (sender, e) => NotifyIcon1_MouseClick(sender, e, yoklamaForm, co);
 
             timer = new System.Windows.Forms.Timer();
             timer.Interval = 500; 
@@ -269,7 +269,7 @@ namespace SmartControllerA
             fonts.AddMemoryFont(ptrData, fontArray.Length);
             AddFontMemResourceEx(ptrData, (uint)fontArray.Length, IntPtr.Zero, ref cFonts);
         }
-        static void Menu_Click(object sender, MouseEventArgs e, Yoklama y, CardOperator c)
+        static void NotifyIcon1_MouseClick(object sender, MouseEventArgs e, Yoklama y, CardOperator c)
         {
             try
             {
@@ -281,7 +281,7 @@ namespace SmartControllerA
                 MessageBox.Show(ex.Message);
             }
         }
-        static void MenuItem6_Click(object sender, EventArgs e,Yoklama y, CardOperator c)
+        static void MenuYoklama_Click(object sender, EventArgs e,Yoklama y, CardOperator c)
         {
             try
             {
@@ -293,7 +293,7 @@ namespace SmartControllerA
             }
         }
 
-        static void MenuItem5_Click(object sender, EventArgs e, Prompt p , CardOperator co)
+        static void MenuLisans_Click(object sender, EventArgs e, Prompt p , CardOperator co)
         {
             try
             {
@@ -326,7 +326,7 @@ namespace SmartControllerA
             }
         }
 
-        static void MenuItem4_Click(object sender, EventArgs e, Prompt p, CardOperator co , Main mainForm)
+        static void MenuYetkisizGirisler_Click(object sender, EventArgs e, Prompt p, CardOperator co , Main mainForm)
         {
             try
             {
@@ -354,7 +354,7 @@ namespace SmartControllerA
             }
         }
 
-        static void MenuItem3_Click(object sender, EventArgs e, Prompt p, CardOperator co , Config configForm)
+        static void MenuAyarlar_Click(object sender, EventArgs e, Prompt p, CardOperator co , Config configForm)
         {
             try
             {
@@ -382,7 +382,7 @@ namespace SmartControllerA
             }
         }
 
-        static void MenuItem2_Click(object sender, EventArgs e, Prompt p)
+        static void MenuHakkinda_Click(object sender, EventArgs e, Prompt p)
         {
             try
             {
@@ -402,7 +402,7 @@ namespace SmartControllerA
             }
         }
 
-        static void MenuItem1_Click(object sender, EventArgs e, NotifyIcon n, CardOperator co, Prompt p)
+        static void MenuCikis_Click(object sender, EventArgs e, NotifyIcon n, CardOperator co, Prompt p)
         {
             try
             {

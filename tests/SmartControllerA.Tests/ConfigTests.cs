@@ -28,7 +28,7 @@ namespace SmartControllerA.Tests
             o.Tak(Ortam.Imaj(o.Kart("kYonetici=1")));
             try
             {
-                o.UI(() => Ortam.Cagir("MenuItem3_Click", null, EventArgs.Empty, o.prompt, o.co, o.config));
+                o.UI(() => Ortam.Cagir("MenuAyarlar_Click", null, EventArgs.Empty, o.prompt, o.co, o.config));
                 Assert.True(o.UI(() => o.config.Visible && !K<TextBox>("otHH").Enabled && K<CheckBox>("chkSound").Checked));
 
                 bool[] tuslar = o.UI(() =>

@@ -136,7 +136,7 @@ namespace SmartControllerA.Tests
         {
             o.prompt.writeSystemSettings("0", "0", "1", "0", "0", "00:00", "00:00", "");
             o.Tak(Ortam.Imaj(o.Kart("kProxy=localhost:3128")));
-            o.UI(() => Ortam.Cagir("MenuItem6_Click", null, EventArgs.Empty, o.yoklama, o.co));
+            o.UI(() => Ortam.Cagir("MenuYoklama_Click", null, EventArgs.Empty, o.yoklama, o.co));
             Assert.True(o.UI(() => o.yoklama.Visible));
 
             o.Cikar();
@@ -217,7 +217,7 @@ namespace SmartControllerA.Tests
             o.Tak(Ortam.Imaj(o.Kart("")));
             o.Cikar();
 
-            o.UI(() => Ortam.Cagir("Menu_Click", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0), o.yoklama, o.co));
+            o.UI(() => Ortam.Cagir("NotifyIcon1_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0), o.yoklama, o.co));
             string[] alanlar = o.UI(() => new[] { "lblAdSoyad", "lblKart", "lblGiris", "lblCikis" }.Select(a => Ortam.Kontrol<Label>(o.yoklama, a).Text).ToArray());
             o.UI(() => o.yoklama.Hide());
 
@@ -232,7 +232,7 @@ namespace SmartControllerA.Tests
             o.Tak(Ortam.Imaj(o.Kart("kYonetici=1")));
             Prompt mainPrompt = Ortam.Kontrol<Prompt>(o.main, "promptForm");
             string satirlar = o.Diyalog(mainPrompt, DialogResult.OK, () => Ortam.Kontrol<ListView>(mainPrompt, "lstLog").Items.Cast<ListViewItem>().Last().SubItems[1].Text,
-                () => Ortam.Cagir("MenuItem4_Click", null, EventArgs.Empty, o.prompt, o.co, o.main));
+                () => Ortam.Cagir("MenuYetkisizGirisler_Click", null, EventArgs.Empty, o.prompt, o.co, o.main));
             o.Cikar();
             Assert.Equal("Can Demir", satirlar);
 
@@ -240,10 +240,10 @@ namespace SmartControllerA.Tests
             try
             {
                 Func<string> mesaj = () => o.Mesaj(o.prompt);
-                Assert.Contains("Lisans bilgisini görüntülemek için yetkili değilsiniz", o.Diyalog(o.prompt, DialogResult.OK, mesaj, () => Ortam.Cagir("MenuItem5_Click", null, EventArgs.Empty, o.prompt, o.co)));
-                Assert.Contains("Bu listeyi görüntülemek için yetkili değilsiniz", o.Diyalog(o.prompt, DialogResult.OK, mesaj, () => Ortam.Cagir("MenuItem4_Click", null, EventArgs.Empty, o.prompt, o.co, o.main)));
-                Assert.Contains("Ayarları görüntülemek / değiştirmek için yetkili değilsiniz", o.Diyalog(o.prompt, DialogResult.OK, mesaj, () => Ortam.Cagir("MenuItem3_Click", null, EventArgs.Empty, o.prompt, o.co, o.config)));
-                Assert.Contains("Servisi durdurmak için yetkili değilsiniz", o.Diyalog(o.prompt, DialogResult.OK, mesaj, () => Ortam.Cagir("MenuItem1_Click", null, EventArgs.Empty, new NotifyIcon(), o.co, o.prompt)));
+                Assert.Contains("Lisans bilgisini görüntülemek için yetkili değilsiniz", o.Diyalog(o.prompt, DialogResult.OK, mesaj, () => Ortam.Cagir("MenuLisans_Click", null, EventArgs.Empty, o.prompt, o.co)));
+                Assert.Contains("Bu listeyi görüntülemek için yetkili değilsiniz", o.Diyalog(o.prompt, DialogResult.OK, mesaj, () => Ortam.Cagir("MenuYetkisizGirisler_Click", null, EventArgs.Empty, o.prompt, o.co, o.main)));
+                Assert.Contains("Ayarları görüntülemek / değiştirmek için yetkili değilsiniz", o.Diyalog(o.prompt, DialogResult.OK, mesaj, () => Ortam.Cagir("MenuAyarlar_Click", null, EventArgs.Empty, o.prompt, o.co, o.config)));
+                Assert.Contains("Servisi durdurmak için yetkili değilsiniz", o.Diyalog(o.prompt, DialogResult.OK, mesaj, () => Ortam.Cagir("MenuCikis_Click", null, EventArgs.Empty, new NotifyIcon(), o.co, o.prompt)));
                 Assert.False(o.UI(() => o.config.Visible));
             }
             finally
@@ -255,7 +255,7 @@ namespace SmartControllerA.Tests
         [Fact]
         public void HakkindaSurumuGosterir()
         {
-            string mesaj = o.Diyalog(o.prompt, DialogResult.OK, () => o.Mesaj(o.prompt), () => Ortam.Cagir("MenuItem2_Click", null, EventArgs.Empty, o.prompt));
+            string mesaj = o.Diyalog(o.prompt, DialogResult.OK, () => o.Mesaj(o.prompt), () => Ortam.Cagir("MenuHakkinda_Click", null, EventArgs.Empty, o.prompt));
             Assert.Contains("Guardian  v1.0", mesaj);
         }
 
@@ -265,12 +265,12 @@ namespace SmartControllerA.Tests
             NotifyIcon simge = o.UI(() => new NotifyIcon { Visible = true });
             o.Tak(Ortam.Imaj(""));
             o.Cikar();
-            Assert.Null(o.Diyalog(o.prompt, DialogResult.OK, () => o.Mesaj(o.prompt), () => Ortam.Cagir("MenuItem1_Click", null, EventArgs.Empty, simge, o.co, o.prompt)));
+            Assert.Null(o.Diyalog(o.prompt, DialogResult.OK, () => o.Mesaj(o.prompt), () => Ortam.Cagir("MenuCikis_Click", null, EventArgs.Empty, simge, o.co, o.prompt)));
 
             o.Tak(Ortam.Imaj(o.Kart("kYonetici=1")));
             try
             {
-                string soru = o.Diyalog(o.prompt, DialogResult.No, () => o.Mesaj(o.prompt), () => Ortam.Cagir("MenuItem1_Click", null, EventArgs.Empty, simge, o.co, o.prompt));
+                string soru = o.Diyalog(o.prompt, DialogResult.No, () => o.Mesaj(o.prompt), () => Ortam.Cagir("MenuCikis_Click", null, EventArgs.Empty, simge, o.co, o.prompt));
                 Assert.Equal("Çıkmak ve kart korumasını devre dışı bırakmak istediğinize emin misiniz?", soru);
                 Assert.True(o.UI(() => simge.Visible));
             }
