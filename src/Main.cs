@@ -234,13 +234,13 @@ namespace SmartControllerA
                         String timeStart = xCard.paramList["kSaat1"].Trim().Replace(":", "").Substring(0, 4);
                         String timeEnd = xCard.paramList["kSaat2"].Trim().Replace(":", "").Substring(0, 4);
 
-                        int startMin = Convert.ToInt32(timeStart);
-                        int endMin = Convert.ToInt32(timeEnd);
+                        int startHHmm = Convert.ToInt32(timeStart);
+                        int endHHmm = Convert.ToInt32(timeEnd);
 
-                        int minNow = Convert.ToInt32(DateTime.Now.ToString("HHmm"));
+                        int nowHHmm = Convert.ToInt32(DateTime.Now.ToString("HHmm"));
 
                         // A start later than the end is a shift that runs past midnight.
-                        if (startMin <= endMin ? (minNow > startMin && minNow < endMin) : (minNow > startMin || minNow < endMin))
+                        if (startHHmm <= endHHmm ? (nowHHmm > startHHmm && nowHHmm < endHHmm) : (nowHHmm > startHHmm || nowHHmm < endHHmm))
                             response = true;
                         else
                             response = false;
@@ -587,7 +587,6 @@ namespace SmartControllerA
         {
             if (usrPwd.Text.Length > 0)
             {
-                Button currButton = sender as Button;
                 this.usrPwd.Text = this.usrPwd.Text.Remove(usrPwd.Text.Length - 1);
                 this.usrPwd.SelectionStart = this.usrPwd.TextLength;
             }
