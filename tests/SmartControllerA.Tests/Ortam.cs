@@ -90,14 +90,14 @@ namespace SmartControllerA.Tests
             return (T)form.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        public T UI<T>(Func<T> is_)
+        public T UI<T>(Func<T> islem)
         {
-            return (T)main.Invoke(is_);
+            return (T)main.Invoke(islem);
         }
 
-        public void UI(Action is_)
+        public void UI(Action islem)
         {
-            main.Invoke(is_);
+            main.Invoke(islem);
         }
 
         /// <summary>
